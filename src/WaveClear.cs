@@ -62,7 +62,7 @@ public class WaveClear : MonoBehaviour
 
         // This runs every frame while the flag stays set, so several calls may be queued before
         // levelcomplete clears it.
-        if (BossShoot.enemy_dead)
+        if (boosShootL3.enemy_dead)
         {
             Invoke("levelcomplete", 1.0f);
         }
@@ -71,7 +71,7 @@ public class WaveClear : MonoBehaviour
     void levelcomplete()
     {
         RestartGame.Completed = true;
-        BossShoot.enemy_dead = false;
+        boosShootL3.enemy_dead = false;
 
         // Unlocks level 2 only when saved progress is exactly 1, so higher progress is never
         // lowered.
@@ -204,7 +204,7 @@ public class WaveClear : MonoBehaviour
             Enemy = GameObject.Find("Player");
             if (Enemy != null)
                 Enemy.GetComponent<GeneratorScript>().enabled = false;
-            BossEnemyL1.showBoss = true;
+            BossEnemyFuture.showBoss = true;
         }
     }
 }

@@ -218,7 +218,7 @@ public class WaveClear1 : MonoBehaviour
                 Enemy.GetComponent<GeneratorScript>().enabled = false;
         }
         // Set even when Player is not found, unlike the L2 boss variant below.
-        BossEnemy.showBoss = true;
+        BossEnemyFuture.showBoss = true;
     }
 
     void OffGeneratorScriptL2Boss()
@@ -228,7 +228,7 @@ public class WaveClear1 : MonoBehaviour
             Enemy = GameObject.Find("Player");
             if (Enemy != null)
                 Enemy.GetComponent<GeneratorScript>().enabled = false;
-            BossEnemy.showBossL2 = true;
+            BossEnemyFuture.showBossL2 = true;
         }
 
     }

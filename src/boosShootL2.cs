@@ -104,7 +104,7 @@ public class boosShootL2 : MonoBehaviour
                 // second marks the level complete and resets the counter to 0.
                 enemyBossCount++;
                 checkBoosEnemyDeath(enemyBossCount);
-                BossEnemy.showBoss = false;
+                BossEnemyFuture.showBoss = false;
                 Destroy(gameObject);
             }
 
