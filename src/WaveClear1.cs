@@ -61,14 +61,14 @@ public class WaveClear1 : MonoBehaviour
 
         // On the first boss's death this announces wave 2, awards a bomb and restarts the
         // generator. The flag is cleared here so the final-wave check below does not also see it.
-        if (checkWave == 1 && BossShoot.enemy_dead)
+        if (checkWave == 1 && deathBoss)
         {
             Wave = true;
             message = "Wave 2 Clear";
             MouseController.bomb++;
             checkWave = 2;
             killingCount = 0;
-            BossShoot.enemy_dead = false;
+            deathBoss = false;
             if (GameObject.Find("Player"))
             {
                 Enemy = GameObject.Find("Player");
@@ -78,7 +78,7 @@ public class WaveClear1 : MonoBehaviour
         }
 
         // Queued every frame until levelcomplete clears the flag.
-        if (checkWave == 3 && BossShoot.enemy_dead)
+        if (checkWave == 3 && deathBoss)
         {
             Invoke("levelcomplete", 1.0f);
         }
@@ -87,7 +87,7 @@ public class WaveClear1 : MonoBehaviour
     void levelcomplete()
     {
         RestartGame.Completed = true;
-        BossShoot.enemy_dead = false;
+        deathBoss = false;
         // Unlocks level 3 only from saved progress 2.
         if (PlayerPrefs.GetInt("levelno") == 2)
         {

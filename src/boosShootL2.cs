@@ -100,8 +100,8 @@ public class boosShootL2 : MonoBehaviour
 
             if (count >= 75 || EnemyHealth.barDisplay < 0.0f)
             {
-                // Static across boss instances. The first death sets WaveClear1.deathBoss. The
-                // second marks the level complete and resets the counter to 0.
+                // Static across boss instances. Each death sets WaveClear1.deathBoss. The second
+                // also marks the level complete and resets the counter to 0.
                 enemyBossCount++;
                 checkBoosEnemyDeath(enemyBossCount);
                 BossEnemyFuture.showBoss = false;
@@ -158,6 +158,7 @@ public class boosShootL2 : MonoBehaviour
         {
             Instantiate(bossEnemyExplosion, transform.position, transform.rotation);
             enemyBossCount = 0;
+            WaveClear1.deathBoss = true;
             RestartGame.Completed = true;
         }
     }
