@@ -15,6 +15,7 @@ namespace UnityEngine
             string name = Engine.sceneNames[index];
             foreach (GameObject g in Engine.objects.ToArray())
                 Engine.Drop(g);
+            Engine.drawn.Clear();
             loadedLevel = index;
             loadedLevelName = name;
             Engine.buildScene(index);

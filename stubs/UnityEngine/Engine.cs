@@ -79,7 +79,11 @@ namespace UnityEngine
                 if (invokes.Remove(c))
                     Call(c.target, c.method, null);
             GUI.NewPass();
-            Each(b => Call(b, "OnGUI", null));
+            Each(b =>
+            {
+                if (b.started)
+                    Call(b, "OnGUI", null);
+            });
         }
 
         internal static void Schedule(MonoBehaviour target, string method, float delay)

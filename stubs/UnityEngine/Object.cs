@@ -67,6 +67,11 @@ namespace UnityEngine
             return components.OfType<T>().FirstOrDefault();
         }
 
+        public T[] GetComponents<T>() where T : Component
+        {
+            return components.OfType<T>().ToArray();
+        }
+
         public T AddComponent<T>() where T : Component, new()
         {
             T c = new T { gameObject = this };
@@ -77,7 +82,7 @@ namespace UnityEngine
         /// <summary>Calls the named method, private or not, on every behaviour of this object.</summary>
         public void SendMessage(string methodName, object value = null)
         {
-            foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray())
+            foreach (MonoBehaviour b in GetComponents<MonoBehaviour>())
                 Engine.Call(b, methodName, value);
         }
 
