@@ -64,11 +64,7 @@ namespace UnityEngine
                     Call(b, "Start", null);
                 }
             });
-            Each(b =>
-            {
-                if (b.started)
-                    Call(b, "Update", null);
-            });
+            Started("Update");
             foreach (GameObject g in objects.Where(g => g.activeSelf).ToArray())
             {
                 Rigidbody2D body = g.GetComponent<Rigidbody2D>();
@@ -79,11 +75,7 @@ namespace UnityEngine
                 if (invokes.Remove(c))
                     Call(c.target, c.method, null);
             GUI.NewPass();
-            Each(b =>
-            {
-                if (b.started)
-                    Call(b, "OnGUI", null);
-            });
+            Started("OnGUI");
         }
 
         internal static void Schedule(MonoBehaviour target, string method, float delay)
@@ -104,6 +96,15 @@ namespace UnityEngine
             MethodInfo m = b.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (m != null)
                 m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { arg });
+        }
+
+        static void Started(string message)
+        {
+            Each(b =>
+            {
+                if (b.started)
+                    Call(b, message, null);
+            });
         }
 
         /// <summary>Each enabled behaviour of an active object, checked as it comes up.</summary>

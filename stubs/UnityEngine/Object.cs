@@ -20,7 +20,7 @@ namespace UnityEngine
                 Engine.Drop(g);
         }
 
-        /// <summary>An active copy in the scene, each component with its field values, none started.</summary>
+        /// <summary>An active copy of a prefab in the scene, each component with its field values.</summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject source = (GameObject)original;
@@ -30,8 +30,6 @@ namespace UnityEngine
             {
                 Component k = (Component)c.MemberwiseClone();
                 k.gameObject = copy;
-                if (k is MonoBehaviour b)
-                    b.started = false;
                 copy.components.Add(k);
             }
             copy.transform.position = position;

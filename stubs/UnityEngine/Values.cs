@@ -31,7 +31,7 @@ namespace UnityEngine
         public void Normalize()
         {
             float length = (float)System.Math.Sqrt(sqrMagnitude);
-            this = length > 0 ? this * (1 / length) : zero;
+            this = this * (1 / length);
         }
 
         public static Vector3 operator *(Vector3 v, float d)
