@@ -45,7 +45,7 @@ public class Tilt : MonoBehaviour
 
         Vector3 theScale = transform.localScale;
 
-        theScale.y *= 1;
+        theScale.y *= -1;
 
         transform.localScale = theScale;
     }
