@@ -18,7 +18,7 @@ public class RestartGame : MonoBehaviour
     private int levels;
     public Texture2D levelCompletedBG;
     public Texture2D levelUPCompletedBG;
-    GameObject Enemy;
+    GameObject player;
     public GUISkin levelComButton;
     void Start()
     {
@@ -55,9 +55,9 @@ public class RestartGame : MonoBehaviour
        		// GeneratorScript stays off behind the completed screen.
        		if (GameObject.Find("Player")) 
         		{
-            			Enemy = GameObject.Find("Player");
-            			if (Enemy != null)
-                			Enemy.GetComponent<GeneratorScript>().enabled = false;
+            			player = GameObject.Find("Player");
+            			if (player != null)
+                			player.GetComponent<GeneratorScript>().enabled = false;
         		}
 			GUI.DrawTexture(new Rect(Screen.width * 0.00f, Screen.height * 0.00f, Screen.width * 1f, Screen.height * 1f), levelUPCompletedBG);
 			GUI.DrawTexture(new Rect(Screen.width * 0.31f, Screen.height * 0.24f, Screen.width * 0.4f, Screen.height * 0.55f), levelCompletedBG);

@@ -20,7 +20,7 @@ public class WaveClear : MonoBehaviour
     public GUIStyle style;
     private string showWaveMsg = string.Empty;
     private string showWaveStatus = string.Empty;
-    GameObject Enemy;
+    GameObject player;
 
     private bool isenemy_dead;
     private int totalWaveEnemy;
@@ -201,9 +201,9 @@ public class WaveClear : MonoBehaviour
     {
         if (GameObject.Find("Player"))
         {
-            Enemy = GameObject.Find("Player");
-            if (Enemy != null)
-                Enemy.GetComponent<GeneratorScript>().enabled = false;
+            player = GameObject.Find("Player");
+            if (player != null)
+                player.GetComponent<GeneratorScript>().enabled = false;
             BossEnemyFuture.showBoss = true;
         }
     }

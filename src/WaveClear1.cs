@@ -19,7 +19,7 @@ public class WaveClear1 : MonoBehaviour
     public GUIStyle style;
     private string showWaveMsg = string.Empty;
     private string showWaveStatus = string.Empty;
-    GameObject Enemy;
+    GameObject player;
 
     private bool isenemy_invoked;
     private int totalWaveEnemy;
@@ -71,9 +71,9 @@ public class WaveClear1 : MonoBehaviour
             deathBoss = false;
             if (GameObject.Find("Player"))
             {
-                Enemy = GameObject.Find("Player");
-                if (Enemy != null)
-                    Enemy.GetComponent<GeneratorScript>().enabled = true;
+                player = GameObject.Find("Player");
+                if (player != null)
+                    player.GetComponent<GeneratorScript>().enabled = true;
             }
         }
 
@@ -213,9 +213,9 @@ public class WaveClear1 : MonoBehaviour
     {
         if (GameObject.Find("Player"))
         {
-            Enemy = GameObject.Find("Player");
-            if (Enemy != null)
-                Enemy.GetComponent<GeneratorScript>().enabled = false;
+            player = GameObject.Find("Player");
+            if (player != null)
+                player.GetComponent<GeneratorScript>().enabled = false;
         }
         // Set even when Player is not found, unlike the L2 boss variant below.
         BossEnemyFuture.showBoss = true;
@@ -225,9 +225,9 @@ public class WaveClear1 : MonoBehaviour
     {
         if (GameObject.Find("Player"))
         {
-            Enemy = GameObject.Find("Player");
-            if (Enemy != null)
-                Enemy.GetComponent<GeneratorScript>().enabled = false;
+            player = GameObject.Find("Player");
+            if (player != null)
+                player.GetComponent<GeneratorScript>().enabled = false;
             BossEnemyFuture.showBossL2 = true;
         }
 
@@ -237,9 +237,9 @@ public class WaveClear1 : MonoBehaviour
     {
         if (GameObject.Find("Player"))
         {
-            Enemy = GameObject.Find("Player");
-            if (Enemy != null)
-                Enemy.GetComponent<GeneratorScript>().enabled = true;
+            player = GameObject.Find("Player");
+            if (player != null)
+                player.GetComponent<GeneratorScript>().enabled = true;
         }
     }
 

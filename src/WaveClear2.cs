@@ -18,7 +18,7 @@ public class WaveClear2 : MonoBehaviour
     public GUIStyle style;
     private string showWaveMsg = string.Empty;
     private string showWaveStatus = string.Empty;
-    GameObject Enemy;
+    GameObject player;
 
     private int totalWaveEnemy;
     private int checkWave;
@@ -73,9 +73,9 @@ public class WaveClear2 : MonoBehaviour
             isenemy_invoked = true;
             if (GameObject.Find("Player"))
             {
-                Enemy = GameObject.Find("Player");
-                if (Enemy != null)
-                    Enemy.GetComponent<GeneratorScript>().enabled = true;
+                player = GameObject.Find("Player");
+                if (player != null)
+                    player.GetComponent<GeneratorScript>().enabled = true;
             }
         }
         else if (checkWave == 2 && boosShootL3.enemy_dead)
@@ -90,9 +90,9 @@ public class WaveClear2 : MonoBehaviour
             isenemy_invoked = true;
             if (GameObject.Find("Player"))
             {
-                Enemy = GameObject.Find("Player");
-                if (Enemy != null)
-                    Enemy.GetComponent<GeneratorScript>().enabled = true;
+                player = GameObject.Find("Player");
+                if (player != null)
+                    player.GetComponent<GeneratorScript>().enabled = true;
             }
         }
 
@@ -234,9 +234,9 @@ public class WaveClear2 : MonoBehaviour
     {
         if (GameObject.Find("Player"))
         {
-            Enemy = GameObject.Find("Player");
-            if (Enemy != null)
-                Enemy.GetComponent<GeneratorScript>().enabled = false;
+            player = GameObject.Find("Player");
+            if (player != null)
+                player.GetComponent<GeneratorScript>().enabled = false;
             BossEnemyFuture.showBoss = true;
         }
     }
@@ -245,9 +245,9 @@ public class WaveClear2 : MonoBehaviour
     {
         if (GameObject.Find("Player"))
         {
-            Enemy = GameObject.Find("Player");
-            if (Enemy != null)
-                Enemy.GetComponent<GeneratorScript>().enabled = false;
+            player = GameObject.Find("Player");
+            if (player != null)
+                player.GetComponent<GeneratorScript>().enabled = false;
             BossEnemyFuture.showBossL2 = true;
         }
 
@@ -258,9 +258,9 @@ public class WaveClear2 : MonoBehaviour
         print("hhhh");
         if (GameObject.Find("Player"))
         {
-            Enemy = GameObject.Find("Player");
-            if (Enemy != null)
-                Enemy.GetComponent<GeneratorScript>().enabled = false;
+            player = GameObject.Find("Player");
+            if (player != null)
+                player.GetComponent<GeneratorScript>().enabled = false;
             BossEnemyFuture.showBossL3 = true;
         }
 
@@ -269,9 +269,9 @@ public class WaveClear2 : MonoBehaviour
     {
         if (GameObject.Find("Player"))
         {
-            Enemy = GameObject.Find("Player");
-            if (Enemy != null)
-                Enemy.GetComponent<GeneratorScript>().enabled = true;
+            player = GameObject.Find("Player");
+            if (player != null)
+                player.GetComponent<GeneratorScript>().enabled = true;
         }
     }
 }
